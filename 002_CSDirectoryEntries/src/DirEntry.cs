@@ -34,9 +34,8 @@ namespace CSDirectoryEntries
         // This call should return relative paths.
         for (int i = 0; i < dirs.Length; ++i)
         {
-          string[] levels = dirs[i].Split(new char[] { '\\' });
-          // Only the text after the last backslash is kept, e.g. "C:\a\b" gives "b"; a path that
-          // uses forward slashes only is returned unchanged.
+          string[] levels = dirs[i].Split(new char[] { '\\', '/' });
+          // Only the text after the last separator is kept, e.g. "C:\a\b" or "/a/b" gives "b".
           dirs[i] = levels[levels.Length - 1];
         }
 

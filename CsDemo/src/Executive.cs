@@ -26,8 +26,8 @@ namespace CsDemo
         // Full path of the running executable, independent of the current directory.
         string path = proc.MainModule.FileName;
         Console.Write("\n    {0}",path);
-        string filespec = Path.GetFileName(path);
-        Console.Write("\n  Its filename is:\n    {0}",filespec);
+        string filename = Path.GetFileName(path);
+        Console.Write("\n  Its filename is:\n    {0}",filename);
         string dir = Path.GetDirectoryName(path);
         Console.Write("\n  Its path is:\n    {0}",dir);
         /*
